@@ -1,0 +1,29 @@
+using UnityEngine;
+
+namespace selsavio {
+	/// <summary>
+	/// Cross canvas group alpha to a Canvas Renderer alpha 
+	/// </summary>
+	[AddComponentMenu("GK/UI/LinkCanvasRendererAlphaToCanvasGroupAlpha")]
+	public class LinkCanvasRendererAlphaToCanvasGroupAlpha : MonoBehaviour {
+		public CanvasRenderer canvasFrom;
+		public CanvasGroup canvasGroupTo;
+
+		public float scale = 1f;
+
+		/// <summary>
+		/// LateUpdate reads the source alpha after this frame's Update calls have changed it.
+		/// </summary>
+		private void LateUpdate()
+		{
+			UpdateLink();
+		}
+
+		private void UpdateLink()
+		{
+			// scale multiplies transparency, not alpha. Source alpha 0.4 with scale 0.5 gives 1 -
+			// 0.6 * 0.5 = 0.7.
+			canvasGroupTo.alpha = 1f - (1f - canvasFrom.GetAlpha()) * scale;
+		}
+	}
+}
