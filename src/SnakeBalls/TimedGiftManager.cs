@@ -264,10 +264,23 @@ namespace SnakeBalls
 
 		private void RegisterForNotifications()
 		{
+			PushNotification.Register ();
 		}
 
 		private void ScheduleNotification()
 		{
+			// replaces any earlier notification
+			PushNotification.ClearAllNotifications ();
+
+			// the gift is ready at fireDate; outside debug, wait for the first notification hour from then
+			DateTime fireDate = DateTime.Now.AddSeconds (GiftRemainingTime);
+			if (!debug_notifications)
+			{
+				DateTime hourOfTheDay = fireDate.Date.AddHours (pushNotificationHourOfTheDay);
+				fireDate = hourOfTheDay < fireDate ? hourOfTheDay.AddDays (1) : hourOfTheDay;
+			}
+
+			PushNotification.Schedule (fireDate, pushNotificationMessage);
 		}
 
         private void ResetAppBadgeIcon()
