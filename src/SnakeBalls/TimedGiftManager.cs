@@ -270,7 +270,7 @@ namespace SnakeBalls
 		private void ScheduleNotification()
 		{
 			// replaces any earlier notification
-			PushNotification.ClearAllNotifications ();
+			ResetAppBadgeIcon ();
 
 			// the gift is ready at fireDate; outside debug, wait for the first notification hour from then
 			DateTime fireDate = DateTime.Now.AddSeconds (GiftRemainingTime);
