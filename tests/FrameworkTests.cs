@@ -122,7 +122,7 @@ public class FrameworkTests : EngineTest
     }
 
     [Fact]
-    public void LinkCanvasRendererAlpha_ScalesTransparencyEachLateUpdate()
+    public void LinkCanvasRendererAlpha_ScalesAlphaEachLateUpdate()
     {
         GameObject fade = new GameObject("fade");
         LinkCanvasRendererAlphaToCanvasGroupAlpha link = fade.AddComponent<LinkCanvasRendererAlphaToCanvasGroupAlpha>();
@@ -133,6 +133,6 @@ public class FrameworkTests : EngineTest
 
         EngineLoop.Frame();
 
-        Assert.Equal(0.7f, link.canvasGroupTo.alpha, 5);
+        Assert.Equal(0.2f, link.canvasGroupTo.alpha, 5);
     }
 }

@@ -21,9 +21,7 @@ namespace selsavio {
 
 		private void UpdateLink()
 		{
-			// scale multiplies transparency, not alpha. Source alpha 0.4 with scale 0.5 gives 1 -
-			// 0.6 * 0.5 = 0.7.
-			canvasGroupTo.alpha = 1f - (1f - canvasFrom.GetAlpha()) * scale;
+			canvasGroupTo.alpha = canvasFrom.GetAlpha() * scale;
 		}
 	}
 }
