@@ -52,8 +52,7 @@ namespace UniTenjin {
         /// if the app quits right after.
         /// </summary>
         protected override void OnGameOver() {
-            int newGamePlayedCount = GamePlayedCount;
-            newGamePlayedCount = newGamePlayedCount + 1;
+            int newGamePlayedCount = GamePlayedCount + 1;
 
             GamePlayedCount = newGamePlayedCount;
 
