@@ -31,7 +31,7 @@ namespace SnakeBalls
 			int countdownValue = Mathf.CeilToInt (giftRemainingTime);
 
 			// update views
-			if (countdownValue <= 0f) 
+			if (countdownValue <= 0) 
 			{
 				// deactivate countdown
 				countdownTextComponent.gameObject.SetActive(false);
